@@ -97,7 +97,7 @@ namespace BinEditor
                 BinaryWriter.Close();
                 // add bin data file
 
-                String binName1 = "\\" + userBinName;
+                String binName1 = userBinName;
                 String binPath = directory.ToString() + binName1 + ".BIN";
 
                 FileStream FileStreamW = File.Create(binPath);
@@ -313,7 +313,7 @@ namespace BinEditor
                 byte[] fileDataW = new byte[114];
                 BinaryReader2.Read(fileDataW, 0, 114);
 
-                byte clipCount = (byte)fileDataW.GetValue(110);
+                byte clipCount = (byte)fileDataW.GetValue(113);
 
                 int clipByte = clipCount * 3282;
 

@@ -1263,6 +1263,7 @@ public void InitializeComponent()
     this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
     this.Text = "PakTools Sport";
     this.Load += new System.EventHandler(this.PakToolsLoadHandler);
+    this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
     ((System.ComponentModel.ISupportInitialize)(this.statusBarPanel)).EndInit();
     this.diskSelectionGroupBox.ResumeLayout(false);
     this.binFileGroupBox.ResumeLayout(false);
