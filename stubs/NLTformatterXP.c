@@ -1,7 +1,10 @@
 /* Stand-in for NLTformatterXP.dll, the Lanvato formatter driver for SAT FieldPaks (Windows only).
  * Each FieldPak is a disk image file (*.img) in the folder that the environment variable
  * FIELDPAK_DIR names. The images, sorted by name, are slots 0..22: slot i is physical
- * device i + 1 and, once formatted, drive letter 'D' + i.
+ * device i + 1, and drive letter 'D' + i where Windows would mount it. This host has no drive
+ * letters (and the scan, matching a letter against DriveInfo's names, throws on the mount
+ * point "/"), so enumerate reports none, even for a formatted FieldPak: the scan lists every
+ * FieldPak by its physical device.
  * Sector 0 of a formatted image is a FAT32 boot sector: 0x55AA at byte 510, "FAT32   " at 82,
  * the volume label at 71; a SAT format also writes "LANVATO " as its OEM name at byte 3. */
 #include <dirent.h>
@@ -64,7 +67,7 @@ char enumerateLANVATODrives(int i, int j)
         return 0;
     fclose(f);
     if (j == 0)
-        return formatted(boot) ? 'D' + i : 0;
+        return 0;
     if (j == 1)
         return i + 1;
     return 'y';
