@@ -49,6 +49,17 @@ public class StartTests : IDisposable
     }
 
     [Fact]
+    public void SelectingAFieldPakMakesItTheOneToFormatAndIdentify()
+    {
+        File.WriteAllBytes(Path.Combine(fieldPaks, "a.img"), new byte[1 << 20]);
+        File.WriteAllBytes(Path.Combine(fieldPaks, "b.img"), new byte[1 << 20]);
+        Call("enumerator", 3);
+        ComboBox drives = (ComboBox)form.diskSelectionGroupBox.Controls["lanvatoDriveComboBox"];
+        drives.SelectedIndex = 0;
+        Assert.Equal((char)1, PakToolsForm.variables.PhysDriveNumber);
+    }
+
+    [Fact]
     public void IdentifyReadsTheFieldPakUntilStop()
     {
         File.WriteAllBytes(Path.Combine(fieldPaks, "a.img"), new byte[1 << 20]);

@@ -1388,6 +1388,7 @@ private void lanvatoDriveComboBox_SelectedIndexChanged(object sender, EventArgs 
     }
     else
     {
+        PakToolsForm.variables.PhysDriveNumber = (char)(Byte.Parse(lanvatoDriveComboBox.Text.Replace("<Unformatted Disk>      Physical Device: ", ""), System.Globalization.NumberStyles.Number));
 
         this.unformattedDriveLabel.Visible = true;
         this.unformattedDriveTextBox.Visible = true;
