@@ -221,6 +221,13 @@ namespace BinEditor
 
                 String dataFile = embeddedName + dataPath;
 
+                if (File.Exists(embeddedName + userBinName + ".BIN"))
+                {
+                    MessageBox.Show("There is already a .BIN file with this name, please try again.", "File already exists!", MessageBoxButtons.OK,
+                                        MessageBoxIcon.Error);
+                    return;
+                }
+
                 FileInfo theFile = new FileInfo(dataFile);
 
                 FileStream FileStream = File.OpenRead(dataFile);
@@ -274,7 +281,7 @@ namespace BinEditor
                     {
                         numBins = 0;
 
-                        for (int x = 0, y = i; i < (y + (k - 1)); i++, x++)
+                        for (int x = 0, y = i; i < (y + k); i++, x++)
                         {
                             binFileData.SetValue(renamedBin[x], i);
                         }
@@ -313,7 +320,7 @@ namespace BinEditor
                 byte[] fileDataW = new byte[114];
                 BinaryReader2.Read(fileDataW, 0, 114);
 
-                byte clipCount = (byte)fileDataW.GetValue(113);
+                int clipCount = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(fileDataW, 110));
 
                 int clipByte = clipCount * 3282;
 

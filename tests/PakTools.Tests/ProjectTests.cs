@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using BinEditor;
@@ -97,16 +98,28 @@ public class ProjectTests : IDisposable
         new Program_ClipNameSAT().prjProgram(DriveLetter, "BIN\\", "GAME.BIN", out header);
         Assert.Equal(0, header[5]);
 
-        AddClips(DriveLetter + "BIN\\GAME.BIN", 0, "Kickoff", "Save");
+        AddClips(DriveLetter + "BIN\\GAME.BIN", 0, Enumerable.Range(0, 300).Select(n => "Clip" + n).ToArray());
         bins.renameUserBin(binManipulationDrive, "GAME.BIN", "FINAL");
         Assert.Equal(new[] { "SATDATA.BIN", "FINAL.BIN" }, ProjectBins(out header));
         Assert.False(File.Exists(DriveLetter + "BIN\\GAME.BIN"));
         string[,] clips = new Program_ClipNameSAT().prjProgram(DriveLetter, "BIN\\", "FINAL.BIN", out header);
-        Assert.Equal(2, header[5]);
-        Assert.Equal("Save", clips[1, 0]);
+        Assert.Equal(300, header[5]);
+        Assert.Equal("Clip299", clips[299, 0]);
+
+        // a name that another bin has is refused, and that bin keeps its clips
+        bins.createUserBin(binManipulationDrive, "AWAY");
+        AddClips(DriveLetter + "BIN\\AWAY.BIN", 0, "Corner");
+        using (Dialogs dialogs = new Dialogs())
+        {
+            bins.renameUserBin(binManipulationDrive, "FINAL.BIN", "AWAY");
+            Assert.Equal(new[] { "File already exists!" }, dialogs.Titles);
+        }
+        Assert.Equal(new[] { "SATDATA.BIN", "FINAL.BIN", "AWAY.BIN" }, ProjectBins(out header));
+        new Program_ClipNameSAT().prjProgram(DriveLetter, "BIN\\", "AWAY.BIN", out header);
+        Assert.Equal(1, header[5]);
 
         bins.removeUserBin(binManipulationDrive, "FINAL.BIN");
-        Assert.Equal(new[] { "SATDATA.BIN" }, ProjectBins(out header));
+        Assert.Equal(new[] { "SATDATA.BIN", "AWAY.BIN" }, ProjectBins(out header));
         Assert.False(File.Exists(DriveLetter + "BIN\\FINAL.BIN"));
     }
 }
