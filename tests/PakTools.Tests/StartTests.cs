@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using PakTools;
@@ -27,6 +29,18 @@ public class StartTests : IDisposable
     private object Call(string method, params object[] args)
     {
         return typeof(PakToolsForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+    }
+
+    private object Field(string name)
+    {
+        return typeof(PakToolsForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+    }
+
+    private static void Run(string command, string arguments)
+    {
+        Process run = Process.Start(command, arguments);
+        run.WaitForExit();
+        Assert.Equal(0, run.ExitCode);
     }
 
     [Fact]
@@ -60,6 +74,55 @@ public class StartTests : IDisposable
     }
 
     [Fact]
+    public void FormatWritesTheSelectedFieldPakAndScansAgain()
+    {
+        string image = Path.Combine(fieldPaks, "a.img");
+        File.WriteAllBytes(image, new byte[1 << 20]);
+        Call("enumerator", 3);
+        ComboBox drives = (ComboBox)form.diskSelectionGroupBox.Controls["lanvatoDriveComboBox"];
+        drives.SelectedIndex = 0;
+        PakToolsForm.variables.DriveLetter = fieldPaks + "/";   // a drive that was selected before
+        ((Control)Field("unformattedDriveTextBox")).Text = "GAME1";
+        using (Dialogs dialogs = new Dialogs())
+        {
+            Call("formatButton_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Format the FieldPak?", "Format Complete" }, dialogs.Titles);
+        }
+        Assert.Equal("LANVATO GAME1", Encoding.ASCII.GetString(File.ReadAllBytes(image), 3, 8) + Encoding.ASCII.GetString(File.ReadAllBytes(image), 71, 5));
+        Assert.False(((Control)Field("splashScreenGroupBox")).Enabled);   // no drive is shown until one is selected
+
+        // the FieldPak is gone when Format runs: the format fails and says so
+        drives.SelectedIndex = 0;
+        File.Delete(image);
+        using (Dialogs dialogs = new Dialogs())
+        using (new System.Threading.Timer(state => File.WriteAllBytes(image, new byte[1 << 20]), null, 5000, Timeout.Infinite))
+        {
+            Call("formatButton_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "Format the FieldPak?", "Format Failed" }, dialogs.Titles);
+        }
+    }
+
+    [Fact]
+    public void DiskInfoShowsTheSizesOfAFieldPak()
+    {
+        // a 64 MB volume that DriveInfo lists (minixdf: its size counts the file system's own blocks)
+        string drive = Path.Combine(fieldPaks, "fp");
+        Directory.CreateDirectory(drive);
+        Run("mke2fs", "-q -F -m 0 " + drive + ".ext2 64M");
+        Run("mount", "-o loop,minixdf " + drive + ".ext2 " + drive);
+        try
+        {
+            Call("DriveCheck", drive);
+            Assert.Equal("64 MB", ((Control)Field("CapacityValue")).Text);
+            Assert.EndsWith(" MB", ((Control)Field("FreeSpaceValue")).Text);
+        }
+        finally
+        {
+            Run("umount", drive);
+        }
+    }
+
+    [Fact]
     public void IdentifyReadsTheFieldPakUntilStop()
     {
         File.WriteAllBytes(Path.Combine(fieldPaks, "a.img"), new byte[1 << 20]);
@@ -72,7 +135,29 @@ public class StartTests : IDisposable
         Assert.True(identify.IsAlive);
         PakToolsForm.variables.startStopBit = 1;
         Assert.True(identify.Join(5000));
+        Application.DoEvents();
         Assert.Equal("Status: Ready", form.statusBar1.Text);
+    }
+
+    [Fact]
+    public void ClosingTheWindowStopsIdentify()
+    {
+        File.WriteAllBytes(Path.Combine(fieldPaks, "a.img"), new byte[1 << 20]);
+        Call("enumerator", 3);
+        ((ComboBox)form.diskSelectionGroupBox.Controls["lanvatoDriveComboBox"]).SelectedIndex = 0;
+        using (new Dialogs())
+            Call("identifyButton_Click", null, EventArgs.Empty);
+        Thread identify = (Thread)Field("identifyThread");
+        Assert.True(identify.IsAlive);
+        form.Close();
+        try
+        {
+            Assert.True(identify.Join(5000));
+        }
+        finally
+        {
+            PakToolsForm.variables.startStopBit = 1;
+        }
     }
 }
 

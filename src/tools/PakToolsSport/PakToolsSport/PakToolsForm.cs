@@ -1404,6 +1404,7 @@ private void lanvatoDriveComboBox_SelectedIndexChanged(object sender, EventArgs 
         FileSystemLabel.Visible = false; 
         DriveValue.Visible = false; 
         diskLabel.Visible = false;
+        this.Paint -= new System.Windows.Forms.PaintEventHandler(this.notFixedPaint);
         this.Paint += new System.Windows.Forms.PaintEventHandler(this.notFixedPaint);
         FreeSpaceValue.Visible = false; 
         CapacityValue.Visible = false; 
@@ -1462,26 +1463,26 @@ private void DriveCheck(String DriveLetter) {
                     {//GIGABYTES
                         double cap = Math.Round((d.TotalSize / (Math.Pow(2,30))),15);   
                         string capStr = cap.ToString();   
-                        CapacityValue.Text = capStr.Remove(5)+" GB";   
+                        CapacityValue.Text = capStr.Substring(0, Math.Min(5, capStr.Length))+" GB";   
 
                             if (d.TotalFreeSpace >= Math.Pow(2,30))  //GIGABYTES
                             {
                                 double freeSpace = Math.Round((d.TotalFreeSpace / (Math.Pow(2,30))),15);   
                                 string freeStr = freeSpace.ToString();   
-                                FreeSpaceValue.Text = freeStr.Remove(5)+" GB";   
+                                FreeSpaceValue.Text = freeStr.Substring(0, Math.Min(5, freeStr.Length))+" GB";   
 
                                 double spaceUsed = cap-freeSpace;            //used = total - free; //GIGABYTES
                                 if (spaceUsed < Math.Pow(2,1))
                                 {//MEGABYTES
                                     double megaUsed = spaceUsed*1000;  //GIGABYTES to MEGABYTES  //MEGABYTES
                                    string megaStr = megaUsed.ToString();   
-                                    UsedSpaceValue.Text = megaStr.Remove(5)+" MB";   
+                                    UsedSpaceValue.Text = megaStr.Substring(0, Math.Min(5, megaStr.Length))+" MB";   
 
                                     if (megaUsed < Math.Pow(2,1))
                                     {//KiloBytes
                                         double kiloUsed = megaUsed*1000;  //MEGABYTES to KILOBYTES  //KILOBYTES
                                         string kiloStr = kiloUsed.ToString();   
-                                        UsedSpaceValue.Text = kiloStr.Remove(5)+" KB";   
+                                        UsedSpaceValue.Text = kiloStr.Substring(0, Math.Min(5, kiloStr.Length))+" KB";   
 
                                     }
 
@@ -1489,7 +1490,7 @@ private void DriveCheck(String DriveLetter) {
                                 else
                                 {
                                     string gigUsed = spaceUsed.ToString();   
-                                    UsedSpaceValue.Text = gigUsed.Remove(5)+" GB";   
+                                    UsedSpaceValue.Text = gigUsed.Substring(0, Math.Min(5, gigUsed.Length))+" GB";   
                                 }
                             }
 
@@ -1497,35 +1498,35 @@ private void DriveCheck(String DriveLetter) {
                             {   
                                 double freeSpace = Math.Round((d.TotalFreeSpace / (Math.Pow(2,30))),15)*1000;   //Divide the free bytes by the conversion to GIGABYTES x 1000 for MEGABYTES
                                 string freeStr = freeSpace.ToString();   
-                                FreeSpaceValue.Text = freeStr.Remove(5)+" MB";   
+                                FreeSpaceValue.Text = freeStr.Substring(0, Math.Min(5, freeStr.Length))+" MB";   
 
                                 double spaceUsed = ((cap*1000)-freeSpace)/1000; //used = total - free; //GIGABYTES
                                 string USStr = spaceUsed.ToString();   
-                                UsedSpaceValue.Text = USStr.Remove(5)+" GB";   
+                                UsedSpaceValue.Text = USStr.Substring(0, Math.Min(5, USStr.Length))+" GB";   
                             }
 
                             else if (d.TotalFreeSpace >= Math.Pow(2,10))  //KILOBYTES
                             {
                                 double freeSpace = (Math.Round(d.TotalFreeSpace/ (Math.Pow(2,20)),15)*1000); //KiloBytes (Thousands)
                                 string freeStr = freeSpace.ToString();   
-                                FreeSpaceValue.Text = freeStr.Remove(5)+" KB";   
+                                FreeSpaceValue.Text = freeStr.Substring(0, Math.Min(5, freeStr.Length))+" KB";   
 
                                 double spaceUsed = ((1000000*cap-freeSpace)/1000000);
                                 string USStr = spaceUsed.ToString(); 
-                                UsedSpaceValue.Text = USStr.Remove(5)+" GB";  
+                                UsedSpaceValue.Text = USStr.Substring(0, Math.Min(5, USStr.Length))+" GB";  
                             }
                     }
                     else
                     {//MEGABYTES 
                         double cap = Math.Round((d.TotalSize / (Math.Pow(2,20))),15);
                         string capStr = cap.ToString();   
-                        CapacityValue.Text = capStr.Remove(5)+" MB";   
+                        CapacityValue.Text = capStr.Substring(0, Math.Min(5, capStr.Length))+" MB";   
 
                             if (d.TotalFreeSpace >= Math.Pow(2,20))  //MEGABYTES
                             {
                                 double freeSpace = Math.Round((d.TotalFreeSpace / (Math.Pow(2,20))),15);   
                                 string freeStr = freeSpace.ToString();   
-                                FreeSpaceValue.Text = freeStr.Remove(5)+" MB";   
+                                FreeSpaceValue.Text = freeStr.Substring(0, Math.Min(5, freeStr.Length))+" MB";   
 
                                 double spaceUsed = cap-freeSpace;            //used = total - free; //MEGABYTES
                                 if (spaceUsed < Math.Pow(2,1))
@@ -1538,7 +1539,7 @@ private void DriveCheck(String DriveLetter) {
                                     else { kiloUsed = 0D; }
                                     string kiloStr = kiloUsed.ToString();   
                                     if (spaceUsed != 0D)
-                                    { UsedSpaceValue.Text = kiloStr.Remove(5) + " KB"; }
+                                    { UsedSpaceValue.Text = kiloStr.Substring(0, Math.Min(5, kiloStr.Length)) + " KB"; }
                                     else { UsedSpaceValue.Text = "0 KB"; }
 
                                     if (kiloUsedtemp < Math.Pow(2,1))
@@ -1549,7 +1550,7 @@ private void DriveCheck(String DriveLetter) {
                                         else { Used = 0D; }
                                         string test = Used.ToString();
                                         if (kiloUsedtemp != 0D)
-                                        { UsedSpaceValue.Text = test.Remove(5) + " B"; }
+                                        { UsedSpaceValue.Text = test.Substring(0, Math.Min(5, test.Length)) + " B"; }
                                         else { UsedSpaceValue.Text = "0 B"; }
 
                                     }
@@ -1559,7 +1560,7 @@ private void DriveCheck(String DriveLetter) {
                                 else
                                 {
                                     string kiloUsed = spaceUsed.ToString();   
-                                    UsedSpaceValue.Text = kiloUsed.Remove(5)+" MB";   
+                                    UsedSpaceValue.Text = kiloUsed.Substring(0, Math.Min(5, kiloUsed.Length))+" MB";   
                                 }
                             }
 
@@ -1567,11 +1568,11 @@ private void DriveCheck(String DriveLetter) {
                             {
                                 double freeSpace = (Math.Round(d.TotalFreeSpace/ (Math.Pow(2,30)),15)*1000);
                                 string freeStr = freeSpace.ToString();   
-                                FreeSpaceValue.Text = freeStr.Remove(5)+" MB";   
+                                FreeSpaceValue.Text = freeStr.Substring(0, Math.Min(5, freeStr.Length))+" MB";   
 
                                 double spaceUsed = ((cap)-freeSpace);
                                 string USStr = spaceUsed.ToString(); 
-                                UsedSpaceValue.Text = USStr.Remove(5)+" GB";  
+                                UsedSpaceValue.Text = USStr.Substring(0, Math.Min(5, USStr.Length))+" MB";  
                             }
 
                     }
@@ -1595,15 +1596,19 @@ private void DriveCheck(String DriveLetter) {
               DriveValue.Enabled = true;
               
               
-              long usedSpace = d.TotalSize - d.TotalFreeSpace;    //Calculations for used and free space 
-              float percUsed = (float)Decimal.Divide(usedSpace, d.TotalSize);
-              float percFree = (float)Decimal.Divide(d.TotalFreeSpace, d.TotalSize);
+              if (d.IsReady == true)
+              {
+                  long usedSpace = d.TotalSize - d.TotalFreeSpace;    //Calculations for used and free space 
+                  float percUsed = (float)Decimal.Divide(usedSpace, d.TotalSize);
+                  float percFree = (float)Decimal.Divide(d.TotalFreeSpace, d.TotalSize);
               
-              PakToolsForm.variables.usedGraph = 360 * percUsed; 
-              PakToolsForm.variables.freeGraph = 360 * percFree; 
+                  PakToolsForm.variables.usedGraph = 360 * percUsed; 
+                  PakToolsForm.variables.freeGraph = 360 * percFree; 
               
-              this.Paint += new System.Windows.Forms.PaintEventHandler(this.drivePaint);
-              this.Refresh();
+                  this.Paint -= new System.Windows.Forms.PaintEventHandler(this.drivePaint);
+                  this.Paint += new System.Windows.Forms.PaintEventHandler(this.drivePaint);
+                  this.Refresh();
+              }
                  if (d.IsReady == true) 
                  {
                       if (d.VolumeLabel != "") 
@@ -1923,6 +1928,8 @@ private void createPRJbutton_Click(object sender, EventArgs e)
           g.DrawString("Used Space:", Arial6, textFont, 250, 249); 
           g.DrawString("Free Space:", Arial6, textFont, 250, 269);
           g.DrawString("Total Capacity:", Arial6, textFont, 240, 289);
+          b.Dispose(); temp.Dispose(); diskFree.Dispose(); textFont.Dispose();
+          p.Dispose(); thinPen.Dispose(); Arial6.Dispose();
       } 
         
       private void notFixedPaint(object sender, System.Windows.Forms.PaintEventArgs e)
@@ -1931,6 +1938,7 @@ private void createPRJbutton_Click(object sender, EventArgs e)
 
           SolidBrush blankdiskFree = new SolidBrush(Color.FromName(KnownColor.Control.ToString()));
           g.FillRectangle(blankdiskFree, 10, 135, 360, 225);
+          blankdiskFree.Dispose();
       }
 #endregion
 
@@ -1964,15 +1972,17 @@ private void formatButton_Click(object sender, EventArgs e)
           {
               char[] myUberDiskLetter = PakToolsForm.variables.DriveLetter.ToCharArray();
               bool didItWork = false;
-              while (!didItWork)
+              int tries = 0;
+              while (!didItWork && tries++ < 10)
               {
                   statusBar1.Text = "Status: Formatting...";
                   didItWork = formatSATDrive(myUberDiskLetter[0], true, DriveValue.Text);
               }
-              System.Windows.Forms.MessageBox.Show("Finished Formatting SAT Drive.", "Format Complete");
+              System.Windows.Forms.MessageBox.Show(didItWork ? "Finished Formatting SAT Drive." : "The FieldPak could not be formatted.", didItWork ? "Format Complete" : "Format Failed");
               statusBar1.Text = "Status: Ready";
               lanvatoDriveComboBox.Enabled = true;
               this.ProjectTreeView.Visible = false;
+              this.Paint -= new System.Windows.Forms.PaintEventHandler(this.notFixedPaint);
               this.Paint += new System.Windows.Forms.PaintEventHandler(this.notFixedPaint);
               this.Refresh();
               System.Threading.Thread.Sleep(500);
@@ -1981,19 +1991,21 @@ private void formatButton_Click(object sender, EventArgs e)
           else if (unformattedDriveTextBox.Text != "")
           {
               bool didItWork = false;
-              while (!didItWork)
+              int tries = 0;
+              while (!didItWork && tries++ < 10)
               {
                   statusBar1.Text = "Status: Formatting...";
                   didItWork = formatSATDrive(PakToolsForm.variables.PhysDriveNumber, false, unformattedDriveTextBox.Text);
               }
-              System.Windows.Forms.MessageBox.Show("Finished Formatting SAT Drive.", "Format Complete");
+              System.Windows.Forms.MessageBox.Show(didItWork ? "Finished Formatting SAT Drive." : "The FieldPak could not be formatted.", didItWork ? "Format Complete" : "Format Failed");
               statusBar1.Text = "Status: Ready";
               lanvatoDriveComboBox.Enabled = true;
               this.ProjectTreeView.Visible = false;
+              this.Paint -= new System.Windows.Forms.PaintEventHandler(this.notFixedPaint);
               this.Paint += new System.Windows.Forms.PaintEventHandler(this.notFixedPaint);
               this.Refresh();
               System.Threading.Thread.Sleep(500);
-              DriveCheck(PakToolsForm.variables.DriveLetter);
+              enumerator(2);
           }
           else
           {
@@ -2088,7 +2100,7 @@ private void identifyButton_Click(object sender, EventArgs e)
           {     identifyDrive(myUberDiskLetter[0], true, startSector); 
               startSector += 512;
           }
-          statusBar1.Text = "Status: Ready";
+          this.BeginInvoke((MethodInvoker)delegate { statusBar1.Text = "Status: Ready"; });
       }
       else //Removable disk, Use Physical Disk Designation
       {
@@ -2099,7 +2111,7 @@ private void identifyButton_Click(object sender, EventArgs e)
           {     identifyDrive(PakToolsForm.variables.PhysDriveNumber, false, startSector); 
               startSector += 512;
           }
-          statusBar1.Text = "Status: Ready";
+          this.BeginInvoke((MethodInvoker)delegate { statusBar1.Text = "Status: Ready"; });
       }
     }
 
@@ -2255,6 +2267,15 @@ public void showProgressbar(int percentageCleared)
 private void Form1_Closing(object sender, CancelEventArgs e)
 {
   Notifications.UnregisterChangeNotify();
+  PakToolsForm.variables.startStopBit = 1;
+  if (identifyThread != null)
+  {
+      identifyThread.Abort();
+  }
+  if (wipeThread != null)
+  {
+      wipeThread.Abort();
+  }
 }
 
 private void driveScanner(NotifyInfos infos, int mode)
@@ -2360,6 +2381,7 @@ private void enumerator(int mode)
 
     splashScreenGroupBox.Enabled = false;
 
+    this.Paint -= new System.Windows.Forms.PaintEventHandler(this.notFixedPaint);
     this.Paint += new System.Windows.Forms.PaintEventHandler(this.notFixedPaint);
     this.Refresh();
     System.Threading.Thread.Sleep(500);
@@ -2454,6 +2476,7 @@ private void splashScreenButton_Click(object sender, EventArgs e)
         Image splashBitMap = Image.FromFile(openSplashFileDialog.FileName);
         if (splashBitMap.Height == 240 && splashBitMap.Width == 320)
         {
+            splashBitMap.Dispose();
             if (File.Exists(PakToolsForm.variables.DriveLetter + "splash.bmp"))
             {
                 DialogResult result2 = MessageBox.Show("Splash screen already exists, would you like to replace the file?", "Already Exists.", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -2472,6 +2495,7 @@ private void splashScreenButton_Click(object sender, EventArgs e)
         }
         else
         {
+            splashBitMap.Dispose();
             MessageBox.Show("The selected splash screen is not the proper size.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
@@ -2534,8 +2558,9 @@ private void RegisterHidNotification()
 
     if (hDevNotify == IntPtr.Zero)
     {
-        label1.Text = Win32.GetLastError().ToString();
+        label1.Text = Marshal.GetLastWin32Error().ToString();
     }
+    Marshal.FreeHGlobal(devBroadcastDeviceInterfaceBuffer);
 }
 
 
