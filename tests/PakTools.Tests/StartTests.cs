@@ -88,7 +88,8 @@ public class StartTests : IDisposable
             Call("formatButton_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "Format the FieldPak?", "Format Complete" }, dialogs.Titles);
         }
-        Assert.Equal("LANVATO GAME1", Encoding.ASCII.GetString(File.ReadAllBytes(image), 3, 8) + Encoding.ASCII.GetString(File.ReadAllBytes(image), 71, 5));
+        byte[] boot = File.ReadAllBytes(image);
+        Assert.Equal("LANVATO GAME1", Encoding.ASCII.GetString(boot, 3, 8) + Encoding.ASCII.GetString(boot, 71, 5));
         Assert.False(((Control)Field("splashScreenGroupBox")).Enabled);   // no drive is shown until one is selected
 
         // the FieldPak is gone when Format runs: the format fails and says so

@@ -1596,21 +1596,18 @@ private void DriveCheck(String DriveLetter) {
               DriveValue.Enabled = true;
               
               
-              if (d.IsReady == true)
-              {
-                  long usedSpace = d.TotalSize - d.TotalFreeSpace;    //Calculations for used and free space 
-                  float percUsed = (float)Decimal.Divide(usedSpace, d.TotalSize);
-                  float percFree = (float)Decimal.Divide(d.TotalFreeSpace, d.TotalSize);
-              
-                  PakToolsForm.variables.usedGraph = 360 * percUsed; 
-                  PakToolsForm.variables.freeGraph = 360 * percFree; 
-              
-                  this.Paint -= new System.Windows.Forms.PaintEventHandler(this.drivePaint);
-                  this.Paint += new System.Windows.Forms.PaintEventHandler(this.drivePaint);
-                  this.Refresh();
-              }
                  if (d.IsReady == true) 
                  {
+                      long usedSpace = d.TotalSize - d.TotalFreeSpace;    //Calculations for used and free space 
+                      float percUsed = (float)Decimal.Divide(usedSpace, d.TotalSize);
+                      float percFree = (float)Decimal.Divide(d.TotalFreeSpace, d.TotalSize);
+              
+                      PakToolsForm.variables.usedGraph = 360 * percUsed; 
+                      PakToolsForm.variables.freeGraph = 360 * percFree; 
+              
+                      this.Paint -= new System.Windows.Forms.PaintEventHandler(this.drivePaint);
+                      this.Paint += new System.Windows.Forms.PaintEventHandler(this.drivePaint);
+                      this.Refresh();
                       if (d.VolumeLabel != "") 
                       {
                           DriveValue.Text = d.VolumeLabel;
