@@ -364,7 +364,7 @@ public void InitializeComponent()
     // 
     this.closeMenuItem.Index = 2;
     this.closeMenuItem.Text = "Close";
-    this.closeMenuItem.Click += new System.EventHandler(this.menuItem3_Click);
+    this.closeMenuItem.Click += new System.EventHandler(this.closeMenuItem_Click);
     // 
     // toolsHeaderMenuItem
     // 
@@ -415,7 +415,7 @@ public void InitializeComponent()
     // 
     this.aboutMenuItem.Index = 0;
     this.aboutMenuItem.Text = "About";
-    this.aboutMenuItem.Click += new System.EventHandler(this.menuItem4_Click);
+    this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
     // 
     // helpMenuItem
     // 
@@ -1263,7 +1263,7 @@ public void InitializeComponent()
     this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
     this.Text = "PakTools Sport";
     this.Load += new System.EventHandler(this.PakToolsLoadHandler);
-    this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+    this.Closing += new System.ComponentModel.CancelEventHandler(this.PakToolsForm_Closing);
     ((System.ComponentModel.ISupportInitialize)(this.statusBarPanel)).EndInit();
     this.diskSelectionGroupBox.ResumeLayout(false);
     this.binFileGroupBox.ResumeLayout(false);
@@ -1532,7 +1532,6 @@ private void DriveCheck(String DriveLetter) {
                                 if (spaceUsed < Math.Pow(2,1))
                                 {//KILOBYTES
 
-                                    double kiloUsedtemp = spaceUsed*1000;  //MEGABYTES to KILOBYTES  //KILOBYTES 
                                     double kiloUsed;  //MEGABYTES to KILOBYTES  //KILOBYTES
                                     if (spaceUsed != 0D)
                                     { kiloUsed = spaceUsed * 1000; }
@@ -1542,15 +1541,15 @@ private void DriveCheck(String DriveLetter) {
                                     { UsedSpaceValue.Text = kiloStr.Substring(0, Math.Min(5, kiloStr.Length)) + " KB"; }
                                     else { UsedSpaceValue.Text = "0 KB"; }
 
-                                    if (kiloUsedtemp < Math.Pow(2,1))
+                                    if (kiloUsed < Math.Pow(2,1))
                                     {//Bytes
                                         double Used;  //KILOBYTES to BYTES  //BYTES
-                                        if (kiloUsedtemp!=0D)
-                                        { Used = kiloUsedtemp * 1000; }
+                                        if (kiloUsed!=0D)
+                                        { Used = kiloUsed * 1000; }
                                         else { Used = 0D; }
-                                        string test = Used.ToString();
-                                        if (kiloUsedtemp != 0D)
-                                        { UsedSpaceValue.Text = test.Substring(0, Math.Min(5, test.Length)) + " B"; }
+                                        string byteStr = Used.ToString();
+                                        if (kiloUsed != 0D)
+                                        { UsedSpaceValue.Text = byteStr.Substring(0, Math.Min(5, byteStr.Length)) + " B"; }
                                         else { UsedSpaceValue.Text = "0 B"; }
 
                                     }
@@ -1559,8 +1558,8 @@ private void DriveCheck(String DriveLetter) {
                                 }
                                 else
                                 {
-                                    string kiloUsed = spaceUsed.ToString();   
-                                    UsedSpaceValue.Text = kiloUsed.Substring(0, Math.Min(5, kiloUsed.Length))+" MB";   
+                                    string megaStr = spaceUsed.ToString();   
+                                    UsedSpaceValue.Text = megaStr.Substring(0, Math.Min(5, megaStr.Length))+" MB";   
                                 }
                             }
 
@@ -1731,11 +1730,11 @@ private void DriveCheck(String DriveLetter) {
           audioRateLabel.Visible = true;
 
 
-          ProxyBin.Program EVX = new ProxyBin.Program();
+          ProxyBin.Program prjReader = new ProxyBin.Program();
           String[] BINFiles;
           int[] header;
 
-          EVX.prjProgram(DriveLetter, BINPath, out BINFiles, out header);
+          prjReader.prjProgram(DriveLetter, BINPath, out BINFiles, out header);
           tapeReader.tapeProgram(DriveLetter, BINPath);
 
 
@@ -1829,7 +1828,7 @@ private void DriveCheck(String DriveLetter) {
 
           int j = header[4];
           int k = 0;
-          String BINfile;
+          String binNodeText;
           if (j > binCounter)
           {
               MessageBox.Show("Invalid Project File or Missing .BIN files on FieldPak", "Error", MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
@@ -1841,17 +1840,17 @@ private void DriveCheck(String DriveLetter) {
           ProxyBin.Program_ClipNameSAT ClipSAT = new ProxyBin.Program_ClipNameSAT();
           while (j > 0)
           {
-              String[,] CLIPNArray = ClipSAT.prjProgram(DriveLetter, BINPath, (BINFiles[k]), out header);
-              BINfile = header[5].ToString() + " Clips -- " + BINFiles[k];
-              TreeNode BINNode = ProjectTreeView.Nodes.Add(BINfile);
+              String[,] clipNames = ClipSAT.prjProgram(DriveLetter, BINPath, (BINFiles[k]), out header);
+              binNodeText = header[5].ToString() + " Clips -- " + BINFiles[k];
+              TreeNode BINNode = ProjectTreeView.Nodes.Add(binNodeText);
               BINNode.ImageIndex = 1;
               for (int n = 0; n < header[5]; n++)
               {
-                  TreeNode CLIPSNode = BINNode.Nodes.Add(CLIPNArray[n, 0]);
+                  TreeNode CLIPSNode = BINNode.Nodes.Add(clipNames[n, 0]);
                   for (int CLIPCounter = 1; CLIPCounter <= 4; CLIPCounter++)
                   {
-                      TreeNode Corruption = CLIPSNode.Nodes.Add(CLIPNArray[n, CLIPCounter]);
-                      Corruption.ImageIndex = 3;
+                      TreeNode itemNode = CLIPSNode.Nodes.Add(clipNames[n, CLIPCounter]);
+                      itemNode.ImageIndex = 3;
                   }
                   CLIPSNode.ImageIndex = 0;
 
@@ -1898,61 +1897,61 @@ private void createPRJbutton_Click(object sender, EventArgs e)
       { 
           Graphics g = e.Graphics; 
 
-          SolidBrush b = new SolidBrush(Color.Blue); 
-          SolidBrush temp = new SolidBrush(Color.Magenta); 
-          SolidBrush diskFree = new SolidBrush(Color.Gray); 
-          SolidBrush textFont = new SolidBrush(Color.Black); 
+          SolidBrush usedBrush = new SolidBrush(Color.Blue); 
+          SolidBrush freeBrush = new SolidBrush(Color.Magenta); 
+          SolidBrush shadowBrush = new SolidBrush(Color.Gray); 
+          SolidBrush textBrush = new SolidBrush(Color.Black); 
 
           Pen p = new Pen(Color.Black,2); 
           Pen thinPen = new Pen(Color.Black,1); 
 
-          Font Arial6 = new Font("Arial",8.5f); 
+          Font arialFont = new Font("Arial",8.5f); 
 
-          g.FillPie(diskFree, 250, 140, 95, 95, 180, 360); 
+          g.FillPie(shadowBrush, 250, 140, 95, 95, 180, 360); 
 
           g.DrawPie(p, 250, 135, 95, 95, 180, -PakToolsForm.variables.freeGraph); 
           g.DrawPie(p, 250, 135, 95, 95, 180,  PakToolsForm.variables.usedGraph); 
 
-          g.FillPie(b, 250, 135, 95, 95, 180,PakToolsForm.variables.usedGraph); 
-          g.FillPie(temp, 250, 135, 95, 95, 180, -PakToolsForm.variables.freeGraph); 
+          g.FillPie(usedBrush, 250, 135, 95, 95, 180,PakToolsForm.variables.usedGraph); 
+          g.FillPie(freeBrush, 250, 135, 95, 95, 180, -PakToolsForm.variables.freeGraph); 
 
-          g.FillRectangle(b, 230, 250, 10, 10); 
-          g.FillRectangle(temp, 230, 270, 10, 10); 
+          g.FillRectangle(usedBrush, 230, 250, 10, 10); 
+          g.FillRectangle(freeBrush, 230, 270, 10, 10); 
 
           g.DrawRectangle(thinPen, 230, 250, 10, 10); 
           g.DrawRectangle(thinPen, 230, 270, 10, 10); 
 
-          g.DrawString("Used Space:", Arial6, textFont, 250, 249); 
-          g.DrawString("Free Space:", Arial6, textFont, 250, 269);
-          g.DrawString("Total Capacity:", Arial6, textFont, 240, 289);
-          b.Dispose(); temp.Dispose(); diskFree.Dispose(); textFont.Dispose();
-          p.Dispose(); thinPen.Dispose(); Arial6.Dispose();
+          g.DrawString("Used Space:", arialFont, textBrush, 250, 249); 
+          g.DrawString("Free Space:", arialFont, textBrush, 250, 269);
+          g.DrawString("Total Capacity:", arialFont, textBrush, 240, 289);
+          usedBrush.Dispose(); freeBrush.Dispose(); shadowBrush.Dispose(); textBrush.Dispose();
+          p.Dispose(); thinPen.Dispose(); arialFont.Dispose();
       } 
         
       private void notFixedPaint(object sender, System.Windows.Forms.PaintEventArgs e)
       {
           Graphics g = e.Graphics;
 
-          SolidBrush blankdiskFree = new SolidBrush(Color.FromName(KnownColor.Control.ToString()));
-          g.FillRectangle(blankdiskFree, 10, 135, 360, 225);
-          blankdiskFree.Dispose();
+          SolidBrush blankBrush = new SolidBrush(Color.FromName(KnownColor.Control.ToString()));
+          g.FillRectangle(blankBrush, 10, 135, 360, 225);
+          blankBrush.Dispose();
       }
 #endregion
 
-private void menuItem4_Click(object sender, EventArgs e)
+private void aboutMenuItem_Click(object sender, EventArgs e)
       {
           About a = new About();
           a.ShowDialog(this);
       }
 
-private void menuItem3_Click(object sender, EventArgs e)
+private void closeMenuItem_Click(object sender, EventArgs e)
       {
           this.Close();
       }
 
 private void formatButton_Click(object sender, EventArgs e)
       {
-      String myBarry = lanvatoDriveComboBox.Text.Remove(1);
+      String selectedDrive = lanvatoDriveComboBox.Text.Remove(1);
       DialogResult result = System.Windows.Forms.MessageBox.Show("Are you sure you want to perform a format on the selected FieldPak?", 
           "Format the FieldPak?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
       if (result == DialogResult.Yes)
@@ -1965,15 +1964,15 @@ private void formatButton_Click(object sender, EventArgs e)
           this.Refresh();
           System.Threading.Thread.Sleep(500);
 
-          if (myBarry != "<")
+          if (selectedDrive != "<")
           {
-              char[] myUberDiskLetter = PakToolsForm.variables.DriveLetter.ToCharArray();
+              char[] diskLetter = PakToolsForm.variables.DriveLetter.ToCharArray();
               bool didItWork = false;
               int tries = 0;
               while (!didItWork && tries++ < 10)
               {
                   statusBar1.Text = "Status: Formatting...";
-                  didItWork = formatSATDrive(myUberDiskLetter[0], true, DriveValue.Text);
+                  didItWork = formatSATDrive(diskLetter[0], true, DriveValue.Text);
               }
               System.Windows.Forms.MessageBox.Show(didItWork ? "Finished Formatting SAT Drive." : "The FieldPak could not be formatted.", didItWork ? "Format Complete" : "Format Failed");
               statusBar1.Text = "Status: Ready";
@@ -2089,12 +2088,12 @@ private void identifyButton_Click(object sender, EventArgs e)
         
       if (PakToolsForm.variables.SelectedDrive != "<" ) //Fixed DIsk
       {
-          char[] myUberDiskLetter = PakToolsForm.variables.DriveLetter.ToCharArray();
+          char[] diskLetter = PakToolsForm.variables.DriveLetter.ToCharArray();
           threadState = wipeState.Wiping; 
         
           ulong startSector =0; 
           while(PakToolsForm.variables.startStopBit == 0) 
-          {     identifyDrive(myUberDiskLetter[0], true, startSector); 
+          {     identifyDrive(diskLetter[0], true, startSector); 
               startSector += 512;
           }
           this.BeginInvoke((MethodInvoker)delegate { statusBar1.Text = "Status: Ready"; });
@@ -2192,7 +2191,7 @@ private void wipeButton_Click(object sender, EventArgs e)
     private void wipeDiskThread() 
     { 
         
-        char[] myUberDiskLetter = (PakToolsForm.variables.DriveLetter).ToCharArray();
+        char[] diskLetter = (PakToolsForm.variables.DriveLetter).ToCharArray();
         float percentageCleared = 0;  
         ulong startSector =0; 
 
@@ -2201,7 +2200,7 @@ private void wipeButton_Click(object sender, EventArgs e)
       while (percentageCleared != 100) 
       { 
            
-        percentageCleared =wipeDisk(myUberDiskLetter[0], true, startSector); 
+        percentageCleared =wipeDisk(diskLetter[0], true, startSector); 
             startSector += 128; 
              
             showProgressbar((int)percentageCleared); 
@@ -2253,15 +2252,14 @@ public void showProgressbar(int percentageCleared)
     else 
     { 
         showProgressbarDelegate spb = new showProgressbarDelegate(showProgressbar); 
-        showProgressbarDelegate spbD = spb; 
-        this.BeginInvoke(spbD, new object[] { percentageCleared }); 
+        this.BeginInvoke(spb, new object[] { percentageCleared }); 
     } 
 }
 #endregion
 #endregion
 
 #region Shell Notification Code/////////////////////////////////////////////
-private void Form1_Closing(object sender, CancelEventArgs e)
+private void PakToolsForm_Closing(object sender, CancelEventArgs e)
 {
   Notifications.UnregisterChangeNotify();
   PakToolsForm.variables.startStopBit = 1;
@@ -2348,13 +2346,13 @@ private void afterWipe()
 private void enumerator(int mode)
 {
     statusBar1.Text = "Status: Enumerating Drives...";
-    enumerate Enum = new enumerate();
+    enumerate scanWindow = new enumerate();
 
     if (mode != 3)
     {
-        Enum.StartPosition = FormStartPosition.CenterScreen;
-        Enum.Show();
-        Enum.Refresh();
+        scanWindow.StartPosition = FormStartPosition.CenterScreen;
+        scanWindow.Show();
+        scanWindow.Refresh();
     }
   
     System.Threading.Thread.Sleep(500);
@@ -2407,8 +2405,7 @@ private void enumerator(int mode)
                     {
                         if (d.IsReady == true)
                         {
-                            double total = Math.Round((d.TotalSize / (Math.Pow(2, 20))), 0);//Used to determine if disk is a OTG MSAN or not
-                            double totaltemp = Math.Round((d.TotalSize / (Math.Pow(2, 20))), 0);//Used to determine how many dongle disks there are
+                            double total = Math.Round((d.TotalSize / (Math.Pow(2, 20))), 0);//Used to determine if disk is a OTG MSAN or not, and how many dongle disks there are
                             if (total > 100)
                             {
                                 string lanvatoDisk;
@@ -2422,7 +2419,7 @@ private void enumerator(int mode)
                                 }
                                 lanvatoDriveComboBox.Items.Add(lanvatoDisk);
                             }
-                            if (totaltemp > 0 && totaltemp < 512 && d.DriveType == System.IO.DriveType.Removable)
+                            if (total > 0 && total < 512 && d.DriveType == System.IO.DriveType.Removable)
                             {
                                 dongleTools.dongleConstants.dongleArray[j] = PakToolsForm.variables.driveArray[i, 0].ToString();
                                 j++;
@@ -2435,8 +2432,8 @@ private void enumerator(int mode)
                             {
                                 string nullDisk = "<Unformatted Disk>      Physical Device: " + ((int)PakToolsForm.variables.driveArray[i,1]);
                                 lanvatoDriveComboBox.Items.Add(nullDisk);
-                                string nullDiskTemp = nullDisk.Replace("<Unformatted Disk>      Physical Device: ", "");
-                                PakToolsForm.variables.PhysDriveNumber = (char)(Byte.Parse(nullDiskTemp, System.Globalization.NumberStyles.Number));
+                                string deviceNumber = nullDisk.Replace("<Unformatted Disk>      Physical Device: ", "");
+                                PakToolsForm.variables.PhysDriveNumber = (char)(Byte.Parse(deviceNumber, System.Globalization.NumberStyles.Number));
                             }
                         }
                     }
@@ -2448,13 +2445,13 @@ private void enumerator(int mode)
             {
                 string nullDisk = "<Unformatted Disk>      Physical Device: " + ((int)PakToolsForm.variables.driveArray[i, 1]);
                 lanvatoDriveComboBox.Items.Add(nullDisk);
-                string nullDiskTemp = nullDisk.Replace("<Unformatted Disk>      Physical Device: ","");
-                PakToolsForm.variables.PhysDriveNumber = (char)(Byte.Parse(nullDiskTemp, System.Globalization.NumberStyles.Number));
+                string deviceNumber = nullDisk.Replace("<Unformatted Disk>      Physical Device: ","");
+                PakToolsForm.variables.PhysDriveNumber = (char)(Byte.Parse(deviceNumber, System.Globalization.NumberStyles.Number));
             }
         }
     }
 
-    Enum.Close();
+    scanWindow.Close();
     lanvatoDriveComboBox.Enabled = true;
     statusBar1.Text = "Status: Ready";
 }
