@@ -20,8 +20,6 @@ namespace BinEditor
 
             String dataFile = directory.ToString() + dataPath;
 
-            FileInfo theFile = new FileInfo(dataFile);
-
             FileStream FileStream = File.OpenRead(dataFile);
             BinaryReader BinaryReader = new BinaryReader(FileStream);
 
@@ -31,21 +29,21 @@ namespace BinEditor
 
             // get number of bin files
             byte numBins = (byte)fileData.GetValue(117);
-            byte smearCount = (byte)fileData.GetValue(114);
+            byte numSmears = (byte)fileData.GetValue(114);
 
-            int tempCount = smearCount * 32;
-            int binTempCount = numBins * 32;
+            int smearCount = numSmears * 32;
+            int binCount = numBins * 32;
 
-            byte[] smearFileData = new byte[tempCount];
-            byte[] binFileData = new byte[binTempCount];
+            byte[] smearFileData = new byte[smearCount];
+            byte[] binFileData = new byte[binCount];
 
             // skip to bin
-            BinaryReader.Read(binFileData, 0, binTempCount);
-            BinaryReader.Read(smearFileData, 0, tempCount);
+            BinaryReader.Read(binFileData, 0, binCount);
+            BinaryReader.Read(smearFileData, 0, smearCount);
 
             int numBinsTemp = numBins;
 
-            String smearString;
+            String byteString;
             int i = 0;
             char[] char_array = new char[32];
             int index = 0;
@@ -56,8 +54,8 @@ namespace BinEditor
                 int k;
                 for (k = 0; k < 32; k++)
                 {
-                    smearString = binFileData.GetValue(i + k).ToString();
-                    char_array[k] = (char)Byte.Parse(smearString);
+                    byteString = binFileData.GetValue(i + k).ToString();
+                    char_array[k] = (char)Byte.Parse(byteString);
                 }
                 String tempString1 = new String(char_array);
                 nameArray[index] = tempString1.TrimEnd('\0');
@@ -97,8 +95,7 @@ namespace BinEditor
                 BinaryWriter.Close();
                 // add bin data file
 
-                String binName1 = userBinName;
-                String binPath = directory.ToString() + binName1 + ".BIN";
+                String binPath = directory.ToString() + userBinName + ".BIN";
 
                 FileStream FileStreamW = File.Create(binPath);
                 BinaryWriter BinaryWriterW = new BinaryWriter(FileStreamW);
@@ -148,8 +145,6 @@ namespace BinEditor
 
                 String DeleteFile = directory.ToString() + selectedBinName;
 
-                FileInfo theFile = new FileInfo(dataFile);
-
                 FileStream FileStream = File.OpenRead(dataFile);
                 BinaryReader BinaryReader = new BinaryReader(FileStream);
 
@@ -159,11 +154,11 @@ namespace BinEditor
 
                 // get number of bin files
                 byte numBins = (byte)fileData.GetValue(117);
-                byte tempCount = (byte)fileData.GetValue(114);
+                byte numSmears = (byte)fileData.GetValue(114);
 
                 numBins--;
 
-                int smearCount = tempCount * 32;
+                int smearCount = numSmears * 32;
                 int binCount = numBins * 32;
 
                 byte[] smearFileData = new byte[smearCount];
@@ -217,18 +212,16 @@ namespace BinEditor
                 DirectoryInfo directory = new DirectoryInfo(DriveLetter + "\\BIN\\");
                 String dataPath = "Cutter.PRJ";
 
-                String embeddedName = directory.ToString();
+                String binDirectory = directory.ToString();
 
-                String dataFile = embeddedName + dataPath;
+                String dataFile = binDirectory + dataPath;
 
-                if (File.Exists(embeddedName + userBinName + ".BIN"))
+                if (File.Exists(binDirectory + userBinName + ".BIN"))
                 {
                     MessageBox.Show("There is already a .BIN file with this name, please try again.", "File already exists!", MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                     return;
                 }
-
-                FileInfo theFile = new FileInfo(dataFile);
 
                 FileStream FileStream = File.OpenRead(dataFile);
                 BinaryReader BinaryReader = new BinaryReader(FileStream);
@@ -239,9 +232,9 @@ namespace BinEditor
 
                 // get number of bin files
                 byte numBins = (byte)fileData.GetValue(117);
-                byte smeatCount = (byte)fileData.GetValue(114);
+                byte numSmears = (byte)fileData.GetValue(114);
 
-                int smearCount = smeatCount * 32;
+                int smearCount = numSmears * 32;
                 int binCount = numBins * 32;
 
                 byte[] smearFileData = new byte[smearCount];
@@ -262,7 +255,7 @@ namespace BinEditor
                 binName.CopyTo(renamedBin, 0);
 
                 int i = 0;
-                String smearString;
+                String byteString;
                 char[] char_array = new char[32];
                 String[] nameArray = new String[numBins];
                 int index = 0;
@@ -272,8 +265,8 @@ namespace BinEditor
                     int k;
                     for (k = 0; k < 32; k++)
                     {
-                        smearString = binFileData.GetValue(i + k).ToString();
-                        char_array[k] = (char)Byte.Parse(smearString);
+                        byteString = binFileData.GetValue(i + k).ToString();
+                        char_array[k] = (char)Byte.Parse(byteString);
                     }
                     String tempString1 = new String(char_array);
                     nameArray[index] = tempString1.TrimEnd('\0');
@@ -307,22 +300,18 @@ namespace BinEditor
 
                 ////// WRITE NEW FILE ///////////
 
-                String oldName = selectedBinName;
-                String newName = userBinName;
-                String newFile = embeddedName + newName + ".BIN";
-                String oldFile = embeddedName + oldName;
-
-                FileInfo theFile1 = new FileInfo(oldFile);
+                String newFile = binDirectory + userBinName + ".BIN";
+                String oldFile = binDirectory + selectedBinName;
 
                 FileStream FileStream2 = File.OpenRead(oldFile);
                 BinaryReader BinaryReader2 = new BinaryReader(FileStream2);
 
-                byte[] fileDataW = new byte[114];
-                BinaryReader2.Read(fileDataW, 0, 114);
+                byte[] fileDataW = new byte[PRJOptions.BINFile.sizeOfHeader];
+                BinaryReader2.Read(fileDataW, 0, PRJOptions.BINFile.sizeOfHeader);
 
                 int clipCount = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(fileDataW, 110));
 
-                int clipByte = clipCount * 3282;
+                int clipByte = clipCount * ProxyBin.Program_ClipNameSAT.clipRecordSize;
 
                 byte[] binClipData = new byte[clipByte];
 

@@ -85,7 +85,7 @@ namespace PakTools
             {
                try
                {
-                     DataColumn dcIn         = (DataColumn)t.Columns[strIndex];
+                     DataColumn dcIn         = t.Columns[strIndex];
                      dcIn.AllowDBNull        = false;
                      dcIn.Unique             = true;
                      dcIn.AutoIncrement      = true;
@@ -112,7 +112,7 @@ namespace PakTools
                if (dcPrimaryKey.AutoIncrement == true)
                {
                   int iPK             = tblTable.Columns.IndexOf(dcPrimaryKey.ColumnName);
-                  objA[iPK]           = (object)r.ItemArray[iPK];
+                  objA[iPK]           = r.ItemArray[iPK];
                }
             }
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
+using LANVATOFileConstructor;
 
 namespace ProxyBin
 {
@@ -25,7 +26,7 @@ namespace ProxyBin
             for (int n = 0; n < header[5]; n++)
             {
                 for (int name = 0; name < 5; name++)
-                    clips[n, name] = Encoding.ASCII.GetString(bin, 114 + n * clipRecordSize + name * 32, 32).TrimEnd('\0');
+                    clips[n, name] = Encoding.ASCII.GetString(bin, PRJOptions.BINFile.sizeOfHeader + n * clipRecordSize + name * 32, 32).TrimEnd('\0');
             }
             return clips;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using LANVATOFileConstructor;
 
 namespace ProxyBin
 {
@@ -20,8 +21,8 @@ namespace ProxyBin
             if (!File.Exists(binFile))
                 return;
             byte[] bin = File.ReadAllBytes(binFile);
-            if (bin.Length >= 114 + Program_ClipNameSAT.clipRecordSize)
-                TapeRecord.compression_kind = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(bin, 114 + Program_ClipNameSAT.compressionKindOffset));
+            if (bin.Length >= PRJOptions.BINFile.sizeOfHeader + Program_ClipNameSAT.clipRecordSize)
+                TapeRecord.compression_kind = IPAddress.NetworkToHostOrder(BitConverter.ToInt32(bin, PRJOptions.BINFile.sizeOfHeader + Program_ClipNameSAT.compressionKindOffset));
         }
     }
 }
